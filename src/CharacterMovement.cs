@@ -1,0 +1,30 @@
+using UnityEngine;
+
+public class CharacterMovement : MonoBehaviour {
+	public float MoveSpeed = 6.0f;
+
+	void Update () {
+		// Keys are independent, so diagonals combine and opposite keys cancel; Translate moves in
+		// local space.
+		if (Input.GetKey (KeyCode.UpArrow)) {
+			transform.Translate(new Vector2 (0, 1) * MoveSpeed * Time.deltaTime);
+
+		}
+		
+		if (Input.GetKey (KeyCode.DownArrow)) {
+			transform.Translate(new Vector2 (0, 1) * -MoveSpeed * Time.deltaTime);
+			
+		}
+		
+		if (Input.GetKey (KeyCode.LeftArrow)) {
+			transform.Translate(new Vector2 (1, 0) * -MoveSpeed * Time.deltaTime);
+			
+		}
+		
+		if (Input.GetKey (KeyCode.RightArrow)) {
+			transform.Translate(new Vector2 (1, 0) * MoveSpeed * Time.deltaTime);
+			
+		}
+		
+	}
+}
