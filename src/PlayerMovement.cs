@@ -1,7 +1,10 @@
 using UnityEngine;
+using System.Collections.Generic;
 
-public class CharacterMovement : MonoBehaviour {
+public class PlayerMovement : MonoBehaviour {
 	public float MoveSpeed = 6.0f;
+	// The standing sprite of each skin, in SkinSelect's image order.
+	public List<Sprite> StandingSprites = new List<Sprite>();
 
 	void Update () {
 		// Keys are independent, so diagonals combine and opposite keys cancel; Translate moves in
